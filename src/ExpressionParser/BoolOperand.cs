@@ -27,13 +27,13 @@ namespace ExpressionParser
 		/// <summary>
 		/// Convert to BoolOperand
 		/// </summary>
-		public override BoolOperand op_Implicit()
+		public override BoolOperand ToBoolOperand()
 		{ return (this); }
 
 		/// <summary>
 		/// Convert to LongOperand
 		/// </summary>
-		public override LongOperand op_Implicit()
+		public override LongOperand ToLongOperand()
 		{
 			// The name of the new operand is the text form of the value, for example "True", and
 			// the value is 1 or 0.
@@ -48,7 +48,7 @@ namespace ExpressionParser
 		/// <summary>
 		/// Convert to DecimalOperand
 		/// </summary>
-		public override DecimalOperand op_Implicit()
+		public override DecimalOperand ToDecimalOperand()
 		{
 			// true becomes 1.0 and false becomes 0.0; the invariant culture keeps the conversion
 			// independent of the machine's regional settings.

@@ -186,7 +186,7 @@ namespace ExpressionParser {
       System.Text.RegularExpressions.Regex                       regExHex      = new System.Text.RegularExpressions.Regex(
                                                                                                                                 "[0]{1}[xX]{1}[0-9A-Fa-f]{1,}"/*"0x12.."*/);
       System.Text.RegularExpressions.Regex                       regExFloat    = new System.Text.RegularExpressions.Regex(
-                                                                                                                                "[0-9\\.]{1,}[eE]{1}[+\\-]{0,1}[0-9]{1,}[lLfF]{0,1}"/*"12.3e4.."*/);
+                                                                                                                                "^[0-9\\.]{1,}[eE]{1}[+\\-]{0,1}[0-9]{1,}[lLfF]{0,1}$"/*"12.3e4.."*/);
 
       strarrSplit = this.m_RegEx.Split(szExpression);
 
@@ -207,6 +207,77 @@ namespace ExpressionParser {
       System.GC.KeepAlive(this);
 
       return strarrSplit;
+    }
+  }
+
+  /// <summary>
+  /// Helper for the operator texts: the split pattern of the Tokenizer and the typecasts
+  /// </summary>
+  public sealed class OperatorHelper {
+    private static TypecastHelper m_Typecasts = new TypecastHelper();
+
+    private OperatorHelper() {
+    }
+
+    /// <summary>
+    /// Pattern that splits an expression at white space and keeps the operators of the given
+    /// kinds, the parentheses and the typecasts as tokens (longest text first)
+    /// </summary>
+    public static string GetOperatorsRegEx(ExpressionType exType) {
+      ArrayList alOperators = new ArrayList();
+
+      if((exType & ExpressionType.ET_UNARY) != 0) {
+        string[] strarrCasts = new string[m_Typecasts.Count];
+        m_Typecasts.Keys.CopyTo(strarrCasts, 0);
+        Array.Sort(strarrCasts, delegate(string a, string b) { return b.Length.CompareTo(a.Length); });
+        foreach(string szCast in strarrCasts) {
+          alOperators.Add("\\(\\s*" + System.Text.RegularExpressions.Regex.Escape(szCast).Replace("\\ ", "\\s+") + "\\s*\\)");
+        }
+        alOperators.AddRange(new string[] { "\\+\\+", "--" });
+      }
+      if((exType & ExpressionType.ET_ARITHMETIC) != 0) {
+        alOperators.AddRange(new string[] { "<<", ">>" });
+      }
+      if((exType & ExpressionType.ET_COMPARISON) != 0) {
+        alOperators.AddRange(new string[] { "==", "!=", "<=", ">=", "<", ">" });
+      }
+      if((exType & ExpressionType.ET_LOGICAL) != 0) {
+        alOperators.AddRange(new string[] { "&&", "\\|\\|" });
+      }
+      if((exType & ExpressionType.ET_UNARY) != 0) {
+        alOperators.AddRange(new string[] { "!", "~" });
+      }
+      if((exType & (ExpressionType.ET_UNARY | ExpressionType.ET_ARITHMETIC)) != 0) {
+        alOperators.AddRange(new string[] { "\\+", "-", "\\*", "&" });
+      }
+      if((exType & ExpressionType.ET_ARITHMETIC) != 0) {
+        alOperators.AddRange(new string[] { "/", "%", "\\|", "\\^" });
+      }
+      if((exType & ExpressionType.ET_CONDITIONAL) != 0) {
+        alOperators.AddRange(new string[] { "\\?", ":" });
+      }
+      alOperators.AddRange(new string[] { "\\(", "\\)" });
+
+      return "\\s+|(" + String.Join("|", (string[]) alOperators.ToArray(typeof(string))) + ")";
+    }
+
+    /// <summary>
+    /// True for a typecast token such as "(unsigned char)"
+    /// </summary>
+    public static bool IsTypecast(string szOperator) {
+      return GetSystemType(szOperator) != null;
+    }
+
+    /// <summary>
+    /// The type a typecast token casts to, or null
+    /// </summary>
+    public static Type GetSystemType(string szOperator) {
+      string szType = szOperator.Trim();
+      if(!szType.StartsWith("(") || !szType.EndsWith(")")) {
+        return null;
+      }
+      szType = System.Text.RegularExpressions.Regex.Replace(szType.Substring(1, szType.Length - 2).Trim(), "\\s+", " ");
+      return (Type) m_Typecasts[szType];
     }
   }
 }
