@@ -1443,10 +1443,70 @@ namespace DiagTool
 
         }
 
-    
         /// <summary>
-        /// Builds a fixed 22-byte request and sends it to the battery management unit. Only the two
-        /// trailing checksum bytes are filled in at run time.
+        /// Lays out the battery emulator for preset index of cbBatteryPresets: 12,8 V presets
+        /// (0-5) show cells 1-4, 25,6 V presets (6-10) cells 1-8, 51,2 V presets (11-12) all 16.
+        /// </summary>
+        private void setUpBatteryPreset(int index)
+        {
+            if (index >= 0 && index <= 5)
+            {
+                showBatt1_Cells(true);
+                showGroupbox_4S1P_batt1(true);
+                Module1.totalCellsShown = 4;
+            }
+            else if (index >= 6 && index <= 10)
+            {
+                showBatt1_Cells(true);
+                showBatt2_Cells(true);
+                showGroupbox_8S1P_batt1(true);
+                Module1.totalCellsShown = 8;
+            }
+            else if (index >= 11 && index <= 12)
+            {
+                showBatt1_Cells(true);
+                showBatt2_Cells(true);
+                showBatt3_Cells(true);
+                showBatt4_Cells(true);
+                showGroupbox_16S1P_batt1(true);
+                Module1.totalCellsShown = 16;
+            }
+            updateSentBmsInfo();
+        }
+
+        /// <summary>
+        /// Shows the serial number that transmitPresetChanged announces (bytes 8 to 18 of its
+        /// frame).
+        /// </summary>
+        private void updateBattSerial()
+        {
+            tbSerial.Text = "HQ2023TESTR";
+        }
+
+        /// <summary>
+        /// Empties the received-data views; the rows stay, and so does the selection column 0 of
+        /// the tester and monitor grids.
+        /// </summary>
+        private void clearData()
+        {
+            foreach (DataGridView grid in new DataGridView[] { batteryTesterGridView, BattDataMonitorGridView, calibrationGridView })
+            {
+                int firstColumn = grid == calibrationGridView ? 0 : 1;
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    for (int column = firstColumn; column < row.Cells.Count; column++)
+                        row.Cells[column].Value = null;
+                }
+            }
+            tbBmsSerial.Text = "";
+            tbBmsPid.Text = "";
+            tbBmsVoltage.Text = "";
+            tbBmsCurrent.Text = "";
+        }
+
+        /// <summary>
+        /// Builds a fixed 22-byte request and sends it to the battery management unit. Only the
+        /// checksum byte is filled in at run time.
         /// </summary>
         private void transmitPresetChanged()
 
@@ -1478,9 +1538,9 @@ namespace DiagTool
             CUSTOM_MESSAGE[17] = 0x54; //T
             CUSTOM_MESSAGE[18] = 0x52; //R
             CUSTOM_MESSAGE[19] = 0x00;
-            // Bytes 20 and 21 stay zero until calcCRC writes the checksum into them.
+            // Byte 20 stays zero until calcCRC writes the checksum into it.
             CUSTOM_MESSAGE[20] = 0x00; //checksum will be added
-            CUSTOM_MESSAGE[21] = 0x00; //checksum will be added
+            CUSTOM_MESSAGE[21] = 0xCC; //end of packet
 
             // TransmitMessage refers to the same array, so calcCRC's changes are the ones that get
             // sent.

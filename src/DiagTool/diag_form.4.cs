@@ -249,6 +249,70 @@ namespace DiagTool
             GC.KeepAlive(this);
         }
 
+        /// <summary>
+        /// Writes the checksum of a BMS frame (0xAA, command, source, payload length, payload,
+        /// checksum, 0xCC): n is the frame length less one, the checksum goes to frame[n-1] and
+        /// covers frame[0] to frame[n-2]. CRC-8, polynomial 0x07, initial value 0.
+        /// </summary>
+        private void calcCRC(byte[] frame, int n)
+        {
+            byte crc = 0;
+            for (int i = 0; i < n - 1; i++)
+            {
+                crc ^= frame[i];
+                for (int bit = 0; bit < 8; bit++)
+                    crc = (byte) ((crc & 0x80) != 0 ? (crc << 1) ^ 0x07 : crc << 1);
+            }
+            frame[n - 1] = crc;
+        }
+
+        /// <summary>
+        /// Writes the serial number of battery id (tester grid row id-1) as ASCII over the 11-byte
+        /// serial field at offset; an empty cell leaves the frame's serial as it is.
+        /// </summary>
+        private void replaceSerial(byte[] frame, int offset, int id)
+        {
+            string serial = Convert.ToString(batteryTesterGridView.Rows[id - 1].Cells["Serial"].Value);
+            if (serial.Length == 0)
+                return;
+            for (int i = 0; i < 11; i++)
+                frame[offset + i] = i < serial.Length ? (byte) serial[i] : (byte) 0;
+        }
+
+        /// <summary>
+        /// Sends block `block` (16 bytes) of the firmware image as an updater frame and counts the
+        /// bytes in Module1.hx, which ends timerFw_Tick once the image is sent.
+        /// </summary>
+        private void sendDataImageBlock(int block)
+        {
+            int length = Math.Min(16, Module1.iz - block * 16);
+            if (length <= 0)
+                return;
+            byte[] frame = new byte[length + 6];
+            frame[0] = 0xAA;
+            frame[1] = 0x23;
+            frame[2] = 0x01;
+            frame[3] = (byte) length;
+            Array.Copy(Module1.firmwareImage, block * 16, frame, 4, length);
+            frame[length + 5] = 0xCC;
+            calcCRC(frame, length + 5);
+            sendHexUpdaterCmd(frame, length + 6);
+            Module1.hx += length;
+        }
+
+        /// <summary>
+        /// Hands each received line to readerHex, and to readerText when readerHex does not take it.
+        /// </summary>
+        private void queueRunner()
+        {
+            while (rxQ.Count > 0)
+            {
+                string line = (string) rxQ.Dequeue();
+                if (!readerHex(line))
+                    readerText(line);
+            }
+        }
+
         private void GetHexVar(ushort var)
         {
             // Register id goes little-endian, then a zero byte, matching the layout the write

@@ -217,8 +217,24 @@ namespace DiagTool
 			updateSentBmsInfo();
 		}
 
+		/// <summary>
+		/// Receive poll: cuts what the open port holds into lines (a line split across ticks is
+		/// joined), queues them in rxQ and runs queueRunner.
+		/// </summary>
 		private void timer1_Tick(object sender, EventArgs e)
 		{
+			if (!serialPort1.IsOpen)
+			{
+				return;
+			}
+			rxPartialLine += serialPort1.ReadExisting();
+			int end;
+			while ((end = rxPartialLine.IndexOf('\n')) >= 0)
+			{
+				rxQ.Enqueue(rxPartialLine.Substring(0, end).TrimEnd('\r'));
+				rxPartialLine = rxPartialLine.Substring(end + 1);
+			}
+			queueRunner();
 		}
 
 		private void diag_form_Activated(object sender, EventArgs e)
@@ -451,6 +467,7 @@ namespace DiagTool
 
 		private void timer2_Tick(object sender, EventArgs e)
 		{
+			handleWriteTimeout();
 		}
 
 		private void cmdTstRelease_Click(object sender, EventArgs e)
@@ -698,6 +715,7 @@ namespace DiagTool
 
 		private void cmdBmsListChanged(object sender, EventArgs e)
 		{
+			Module1.hr = calibrationGridView.CurrentRow != null ? calibrationGridView.CurrentRow.Index : -1;
 		}
 
 		private void cmdCalHigh_Click(object sender, EventArgs e)

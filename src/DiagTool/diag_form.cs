@@ -544,10 +544,15 @@ namespace DiagTool
         private int textFrameCountIssue;
 
         /// <summary>
-        /// Because this field is static, one buffer is shared by every diag_form instance. It stays
-        /// null until some code assigns it.
+        /// Because this field is static, one buffer is shared by every diag_form instance: ten zero
+        /// bytes sent ahead of a frame to wake the device.
         /// </summary>
-        private static byte[] wakeupBuffer;
+        private static byte[] wakeupBuffer = new byte[10];
+
+        /// <summary>
+        /// Received text after the last line end, joined with the next poll.
+        /// </summary>
+        private string rxPartialLine = "";
 
         #endregion
     }
