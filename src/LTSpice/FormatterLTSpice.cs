@@ -576,6 +576,8 @@ namespace LTSpice
 					}
 				}
 			}
+			// The writer buffers its text, so it is flushed before the stream is closed.
+			sw.Flush();
 			fs.Close();
 			GC.KeepAlive(this);
 		}
@@ -627,6 +629,8 @@ namespace LTSpice
 					}
 				}
 			}
+			// The writer buffers its text, so it is flushed before the stream is closed.
+			sw.Flush();
 			fs.Close();
 			GC.KeepAlive(this);
 		}
