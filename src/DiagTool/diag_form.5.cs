@@ -223,7 +223,8 @@ namespace DiagTool
 		/// </summary>
 		private void timer1_Tick(object sender, EventArgs e)
 		{
-			if (!serialPort1.IsOpen)
+			// Mono's ReadExisting waits for data when none is there, so an empty port is left alone.
+			if (!serialPort1.IsOpen || serialPort1.BytesToRead == 0)
 			{
 				return;
 			}
