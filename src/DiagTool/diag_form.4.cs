@@ -658,8 +658,8 @@ namespace DiagTool
         private void updaterLog(string logTxt, [MarshalAs(UnmanagedType.U1)] bool newline)
         {
             // Without newline the selected entry, which the previous call left on the last line,
-            // is replaced. This throws when nothing is selected (index -1).
-            if (!newline)
+            // is replaced; with nothing selected yet the line is only added.
+            if (!newline && listBox1.SelectedIndex >= 0)
                 listBox1.Items.RemoveAt(listBox1.SelectedIndex);
             listBox1.Items.Add((object) logTxt);
             listBox1.SelectedIndex = listBox1.Items.Count - 1;

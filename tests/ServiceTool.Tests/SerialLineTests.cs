@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DiagTool;
@@ -123,6 +124,35 @@ namespace ServiceTool.Tests
                 Assert.Equal(0xA602, DeviceIdAfterPolling(form, 0xFFFF));
                 DeviceSends("BMV\tLithium NG Battery 25,6V/200Ah (0xA60C)");
                 Assert.Equal(0xA60C, DeviceIdAfterPolling(form, 0xA60C));
+            });
+        }
+
+        [Fact]
+        public void HiddenCalibrationAndUpdateCommandsSendTheirFrames()
+        {
+            WithForm(form =>
+            {
+                Connect(form);
+                DataGridView list = Get<DataGridView>(form, "calibrationGridView");
+                list.CurrentCell = list.Rows[2].Cells[0];
+                Assert.Equal(2, Module1.hr);
+                Get<TextBox>(form, "txtVoltageMeas").Text = "3.7";
+                Call(form, "cmdCalV_Click", form, EventArgs.Empty);
+                string frame = DevicePrinted();
+                Assert.StartsWith("BMS frame: command 0x11, source 0x01, 20 payload bytes 03 00 74 0E 01 ", frame);
+                Assert.EndsWith("checksum ok, end marker ok", frame);
+
+                Call(form, "buttonStartUpdate_Click", form, EventArgs.Empty);
+                Assert.StartsWith("BMS frame: command 0x21, source 0x01, 10 payload bytes", DevicePrinted());
+                Call(form, "buttonSendFw_Click", form, EventArgs.Empty);
+                Stopwatch waited = Stopwatch.StartNew();
+                while (!Module1.hg && waited.ElapsedMilliseconds < 3000)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.True(Module1.hg);
+                Assert.Equal("Start Update...100%", Get<ListBox>(form, "listBox1").Items.Cast<object>().Last());
             });
         }
     }
