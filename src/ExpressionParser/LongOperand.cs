@@ -85,9 +85,9 @@ namespace ExpressionParser
 		}
 
 		/// <summary>
-		/// Result of a bitwise operation, defined on integers only
+		/// Result of an operation defined on integers only (%, shifts, bitwise)
 		/// </summary>
-		protected IOperand Bitwise(IOperand rhs, string szOperator, Func<long, long, long> integer)
+		protected IOperand IntegerOnly(IOperand rhs, string szOperator, Func<long, long, long> integer)
 		{
 			if (this is DecimalOperand || rhs is DecimalOperand)
 				throw (new RPN_Exception("Cannot perform " + GetType().Name + "." + szOperator + " on floating point"));
@@ -107,22 +107,22 @@ namespace ExpressionParser
 		{ return (Arithmetic(rhs, "/", (a, b) => a / b, (a, b) => a / b)); }
 
 		public virtual IOperand Modulo(IOperand rhs)
-		{ return (Bitwise(rhs, "%", (a, b) => a % b)); }
+		{ return (IntegerOnly(rhs, "%", (a, b) => a % b)); }
 
 		public virtual IOperand ShiftLeft(IOperand rhs)
-		{ return (Bitwise(rhs, "<<", (a, b) => a << (int)b)); }
+		{ return (IntegerOnly(rhs, "<<", (a, b) => a << (int)b)); }
 
 		public virtual IOperand ShiftRight(IOperand rhs)
-		{ return (Bitwise(rhs, ">>", (a, b) => a >> (int)b)); }
+		{ return (IntegerOnly(rhs, ">>", (a, b) => a >> (int)b)); }
 
 		public virtual IOperand AND(IOperand rhs)
-		{ return (Bitwise(rhs, "&", (a, b) => a & b)); }
+		{ return (IntegerOnly(rhs, "&", (a, b) => a & b)); }
 
 		public virtual IOperand OR(IOperand rhs)
-		{ return (Bitwise(rhs, "|", (a, b) => a | b)); }
+		{ return (IntegerOnly(rhs, "|", (a, b) => a | b)); }
 
 		public virtual IOperand XOR(IOperand rhs)
-		{ return (Bitwise(rhs, "^", (a, b) => a ^ b)); }
+		{ return (IntegerOnly(rhs, "^", (a, b) => a ^ b)); }
 
 		//////////////////////////////////////////////////////
 		// COMPARISON OPERATIONS
