@@ -36,7 +36,8 @@ namespace ServiceTool.Tests
                 Get<ComboBox>(form, "cbBatteryPresets").SelectedIndex = preset;
                 Assert.Equal(cells, Module1.totalCellsShown);
                 Assert.True(Get<GroupBox>(form, "Cell" + cells + "GroupBox").Visible);
-                Assert.Equal(cells < 16, cells < 16 && !Get<GroupBox>(form, "Cell" + (cells + 1) + "GroupBox").Visible);
+                if (cells < 16)
+                    Assert.False(Get<GroupBox>(form, "Cell" + (cells + 1) + "GroupBox").Visible);
                 Assert.Equal(bankVoltage, Get<TextBox>(form, "tbSentBankVoltage").Text);
                 Assert.Equal("20", Get<TextBox>(form, "tbSentBankAvgTemp").Text);
                 Assert.Equal("HQ2023TESTR", Get<TextBox>(form, "tbSerial").Text);
