@@ -111,8 +111,6 @@ namespace ExpressionParser
 	//---------------------------------------------------------------------------
 	public sealed class OperandHelper
 	{
-		private static TypecastHelper m_Typecasts = new TypecastHelper();
-
 		private OperandHelper()
 		{}
 
@@ -121,7 +119,7 @@ namespace ExpressionParser
 		/// </summary>
 		public static string GetSizeofType(Hashtable htDefineTable, string szName)
 		{
-			if (!m_Typecasts.ContainsKey(szName))
+			if (!OperatorHelper.IsTypecast("(" + szName + ")"))
 				return (null);
 			return (GetDefineValue(htDefineTable, szName));
 		}
