@@ -84,9 +84,8 @@ namespace BmsDevice
                     crc = (byte)((crc & 0x80) != 0 ? (crc << 1) ^ 0x07 : crc << 1);
             }
             byte[] payload = frame.Skip(4).Take(frame[3]).ToArray();
-            string text = new string(payload.Select(b => b >= 0x20 && b < 0x7F ? (char)b : '.').ToArray());
-            return string.Format("BMS frame: command 0x{0:X2}, source 0x{1:X2}, {2} payload bytes {3} \"{4}\", checksum {5}, end marker {6}",
-                                 frame[1], frame[2], frame[3], BitConverter.ToString(payload).Replace('-', ' '), text,
+            return string.Format("BMS frame: command 0x{0:X2}, source 0x{1:X2}, {2} payload bytes {3}, checksum {4}, end marker {5}",
+                                 frame[1], frame[2], frame[3], BitConverter.ToString(payload).Replace('-', ' '),
                                  crc == frame[frame.Length - 2] ? "ok" : "bad", frame[frame.Length - 1] == 0xCC ? "ok" : "bad");
         }
 

@@ -80,8 +80,8 @@ namespace ServiceTool.Tests
                 Connect(form);
                 Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, "tabBattery");
                 Get<ComboBox>(form, "cbBatteryPresets").SelectedIndex = 2;
-                Assert.Equal("BMS frame: command 0x31, source 0x01, 16 payload bytes A3 E4 00 00 48 51 32 30 32 33 54 45 53 54 52 00 " +
-                             "\"....HQ2023TESTR.\", checksum ok, end marker ok", DevicePrinted());
+                Assert.Equal("BMS frame: command 0x31, source 0x01, 16 payload bytes A3 E4 00 00 48 51 32 30 32 33 54 45 53 54 52 00, " +
+                             "checksum ok, end marker ok", DevicePrinted());
 
                 DeviceSends("PID\t0xA602");
                 Assert.Equal(0xA602, DeviceIdAfterPolling(form, 0xA602));
