@@ -54,7 +54,7 @@ namespace DiagTool
         public static int jj;
         public static bool jo;
         /// <summary>
-        /// The firmware image that an update sends; nothing loads one, so it stays empty.
+        /// The firmware image that an update sends, loaded by a file dropped on the window.
         /// </summary>
         public static byte[] firmwareImage = new byte[0];
 

@@ -286,8 +286,6 @@ namespace DiagTool
         private void sendDataImageBlock(int block)
         {
             int length = Math.Min(16, Module1.iz - block * 16);
-            if (length <= 0)
-                return;
             byte[] frame = new byte[length + 6];
             frame[0] = 0xAA;
             frame[1] = 0x23;

@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Drawing;
+using System.IO;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
 using System.Security;
@@ -1089,6 +1090,18 @@ namespace DiagTool
 				e.Effect = DragDropEffects.Copy;
 			}
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Loads the first dropped file as the firmware image that buttonSendFw_Click sends: iz is
+		/// its length and ix its number of 16-byte blocks, the last one possibly shorter.
+		/// </summary>
+		private void DragDropLoadFirmwareImage(object sender, DragEventArgs e)
+		{
+			string[] droppedFiles = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+			Module1.firmwareImage = File.ReadAllBytes(droppedFiles[0]);
+			Module1.iz = Module1.firmwareImage.Length;
+			Module1.ix = (Module1.iz + 15) / 16;
 		}
 	}
 }

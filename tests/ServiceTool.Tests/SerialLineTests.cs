@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -142,6 +143,11 @@ namespace ServiceTool.Tests
                 Assert.StartsWith("BMS frame: command 0x11, source 0x01, 20 payload bytes 03 00 74 0E 01 ", frame);
                 Assert.EndsWith("checksum ok, end marker ok", frame);
 
+                string image = Path.Combine(Path.GetTempPath(), "lingst-image-" + Guid.NewGuid() + ".bin");
+                File.WriteAllBytes(image, Enumerable.Range(0, 40).Select(i => (byte)i).ToArray());
+                Call(form, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { image }), 0, 0, 0,
+                                                           DragDropEffects.Copy, DragDropEffects.Copy));
+                File.Delete(image);
                 Call(form, "buttonStartUpdate_Click", form, EventArgs.Empty);
                 Assert.StartsWith("BMS frame: command 0x21, source 0x01, 10 payload bytes", DevicePrinted());
                 Call(form, "buttonSendFw_Click", form, EventArgs.Empty);
@@ -152,6 +158,12 @@ namespace ServiceTool.Tests
                     Thread.Sleep(20);
                 }
                 Assert.True(Module1.hg);
+                foreach (int block in new[] { 0, 16, 32 })
+                {
+                    byte[] payload = Enumerable.Range(block, Math.Min(16, 40 - block)).Select(i => (byte)i).ToArray();
+                    Assert.Equal("BMS frame: command 0x23, source 0x01, " + payload.Length + " payload bytes " +
+                                 BitConverter.ToString(payload).Replace('-', ' ') + ", checksum ok, end marker ok", DevicePrinted());
+                }
                 Assert.Equal("Start Update...100%", Get<ListBox>(form, "listBox1").Items.Cast<object>().Last());
             });
         }
