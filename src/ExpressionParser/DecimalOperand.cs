@@ -7,7 +7,8 @@ namespace ExpressionParser
 	/// <summary>
 	/// DecimalOperand - class representing a floating point (double) operand of an expression.
 	/// It takes the operations of LongOperand, which compute in double as soon as one side is a
-	/// DecimalOperand and refuse the bitwise ones; the unary ones are its own.
+	/// DecimalOperand and take %, the shifts, the bitwise ones and ~ on the Int64 form; unary +,
+	/// - and ! are its own.
 	/// </summary>
 	//---------------------------------------------------------------------------
 	public class DecimalOperand: LongOperand
@@ -18,29 +19,40 @@ namespace ExpressionParser
 		{}
 
 		//////////////////////////////////////////////////////
-		// CONVERSIONS
-		//////////////////////////////////////////////////////
-
-		public override LongOperand ToLongOperand()
-		{ return ((LongOperand)OperandHelper.CreateOperand(Convert.ToString(Value), typeof(long), Value)); }
-
-		public override DecimalOperand ToDecimalOperand()
-		{ return (this); }
-
-		//////////////////////////////////////////////////////
 		// UNARY OPERATIONS
 		//////////////////////////////////////////////////////
 
+		/// <summary>
+		/// Perform unary +
+		/// </summary>
 		public override IOperand Positive()
-		{ return (new DecimalOperand("Result", Convert.ToDouble(Value, CultureInfo.InvariantCulture))); }
+		{
+			DecimalOperand temp = null;
 
+			temp = new DecimalOperand("Result", Convert.ToDouble(Value, CultureInfo.InvariantCulture));
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform unary logical not - !
+		/// </summary>
 		public override IOperand Not()
-		{ return (new BoolOperand("Result", Convert.ToDouble(Value, CultureInfo.InvariantCulture) == 0.0)); }
+		{
+			BoolOperand temp = null;
 
-		public override IOperand Complement()
-		{ throw (new RPN_Exception("Cannot perform DecimalOperand.~ on floating point")); }
+			temp = new BoolOperand("Result", Convert.ToDouble(Value, CultureInfo.InvariantCulture) == 0.0);
+			return (temp);
+		}
 
+		/// <summary>
+		/// Perform unary - (negate)
+		/// </summary>
 		public override IOperand Negate()
-		{ return (new DecimalOperand("Result", -Convert.ToDouble(Value, CultureInfo.InvariantCulture))); }
+		{
+			DecimalOperand temp = null;
+
+			temp = new DecimalOperand("Result", -Convert.ToDouble(Value, CultureInfo.InvariantCulture));
+			return (temp);
+		}
 	}
 }

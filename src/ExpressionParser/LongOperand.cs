@@ -24,173 +24,478 @@ namespace ExpressionParser
 		// CONVERSIONS
 		//////////////////////////////////////////////////////
 
+		/// <summary>
+		/// Convert to BoolOperand
+		/// </summary>
 		public override BoolOperand ToBoolOperand()
-		{ return (new BoolOperand(Convert.ToString(Value), Convert.ToBoolean(Value))); }
+		{
+			BoolOperand temp = new BoolOperand(Convert.ToString(Value), Convert.ToBoolean(Value));
 
+			return (temp);
+		}
+
+		/// <summary>
+		/// Convert to LongOperand
+		/// </summary>
 		public override LongOperand ToLongOperand()
 		{ return (this); }
 
+		/// <summary>
+		/// Convert to DecimalOperand
+		/// </summary>
 		public override DecimalOperand ToDecimalOperand()
-		{ return (new DecimalOperand(Convert.ToString(Value), Convert.ToDouble(Value, CultureInfo.InvariantCulture))); }
+		{
+			DecimalOperand temp = new DecimalOperand(Convert.ToString(Value), Convert.ToDouble(Value, CultureInfo.InvariantCulture));
+
+			return (temp);
+		}
 
 		//////////////////////////////////////////////////////
 		// UNARY OPERATIONS
 		//////////////////////////////////////////////////////
 
+		/// <summary>
+		/// Perform ++
+		/// </summary>
 		public virtual IOperand Increment()
-		{ throw (new RPN_Exception("Cannot perform " + GetType().Name + ".++: needs l-value")); }
+		{
+			throw (new RPN_Exception("Cannot perform LongOperand.++: needs l-value"));
+		}
 
+		/// <summary>
+		/// Perform --
+		/// </summary>
 		public virtual IOperand Decrement()
-		{ throw (new RPN_Exception("Cannot perform " + GetType().Name + ".--: needs l-value")); }
+		{
+			throw (new RPN_Exception("Cannot perform LongOperand.--: needs l-value"));
+		}
 
+		/// <summary>
+		/// Perform unary +
+		/// </summary>
 		public virtual IOperand Positive()
-		{ return (new LongOperand("Result", Convert.ToInt64(Value))); }
+		{
+			LongOperand temp = null;
 
+			temp = new LongOperand("Result", Convert.ToInt64(Value));
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform AddressOf - unary &
+		/// </summary>
 		public virtual IOperand AddressOf()
-		{ throw (new RPN_Exception("Cannot perform " + GetType().Name + ".AddressOf on constant")); }
+		{
+			throw (new RPN_Exception("Cannot perform LongOperand.AddressOf on constant"));
+		}
 
+		/// <summary>
+		/// Perform Dereference - unary *  
+		/// </summary>
 		public virtual IOperand Dereference()
-		{ throw (new RPN_Exception("Cannot perform " + GetType().Name + ".Dereference on constant")); }
+		{
+			throw (new RPN_Exception("Cannot perform LongOperand.Dereference on constant"));
+		}
 
+		/// <summary>
+		/// Perform unary logical not - !
+		/// </summary>
 		public virtual IOperand Not()
-		{ return (new BoolOperand("Result", Convert.ToInt64(Value) == 0)); }
+		{
+			BoolOperand temp = null;
 
+			temp = new BoolOperand("Result", Convert.ToInt64(Value) == 0);
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform unary bitwise complement - ~
+		/// </summary>
 		public virtual IOperand Complement()
-		{ return (new LongOperand("Result", ~Convert.ToInt64(Value))); }
+		{
+			LongOperand temp = null;
 
+			// The complement is taken on the 64-bit integer form, a double included.
+			temp = new LongOperand("Result", ~Convert.ToInt64(Value));
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform unary - (negate)
+		/// </summary>
 		public virtual IOperand Negate()
-		{ return (new LongOperand("Result", unchecked(-Convert.ToInt64(Value)))); }
+		{
+			LongOperand temp = null;
 
+			temp = new LongOperand("Result", unchecked(-Convert.ToInt64(Value)));
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform Typecast
+		/// </summary>
 		public virtual IOperand Typecast(Type varType)
-		{ return (OperandHelper.CreateOperand(Name, varType, Value)); }
+		{
+			Operand temp = OperandHelper.CreateOperand(Name, varType, Value);
+			return (temp);
+		}
 
 		//////////////////////////////////////////////////////
 		// ARITHMETIC OPERATIONS
 		//////////////////////////////////////////////////////
 
 		/// <summary>
-		/// Result of a binary arithmetic operation: in double when either side is a DecimalOperand
+		/// Perform addition +
 		/// </summary>
-		protected IOperand Arithmetic(IOperand rhs, string szOperator, Func<long, long, long> integer, Func<double, double, double> floating)
+		public virtual IOperand Plus(IOperand rhs)
 		{
-			if (rhs as IArithmeticOperations == null)
-				throw (new RPN_Exception("Argument invalid in " + GetType().Name + "." + szOperator + " : rhs"));
+			Operand temp = null;
 
-			Operand temp = OperandHelper.CreateResultOperand(this, (Operand)rhs);
+			if (rhs as IArithmeticOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.+ : rhs"));
+
+			temp = OperandHelper.CreateResultOperand(this, (Operand)rhs);
+			// Int64 wraps as in C; with a DecimalOperand on either side the sum is a double.
 			if (temp is DecimalOperand)
-				temp.Value = floating(Convert.ToDouble(Value, CultureInfo.InvariantCulture), Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture));
+				temp.Value = Convert.ToDouble(Value, CultureInfo.InvariantCulture) + Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture);
 			else
-				temp.Value = integer(Convert.ToInt64(Value), Convert.ToInt64(((Operand)rhs).Value));
+				temp.Value = unchecked(Convert.ToInt64(Value) + Convert.ToInt64(((Operand)rhs).Value));
+
 			return (temp);
 		}
 
 		/// <summary>
-		/// Result of an operation defined on integers only (%, shifts, bitwise)
+		/// Perform subtraction -
 		/// </summary>
-		protected IOperand IntegerOnly(IOperand rhs, string szOperator, Func<long, long, long> integer)
+		public virtual IOperand Minus(IOperand rhs)
 		{
-			if (this is DecimalOperand || rhs is DecimalOperand)
-				throw (new RPN_Exception("Cannot perform " + GetType().Name + "." + szOperator + " on floating point"));
-			return (Arithmetic(rhs, szOperator, integer, null));
+			Operand temp = null;
+
+			if (rhs as IArithmeticOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.- : rhs"));
+
+			temp = OperandHelper.CreateResultOperand(this, (Operand)rhs);
+			if (temp is DecimalOperand)
+				temp.Value = Convert.ToDouble(Value, CultureInfo.InvariantCulture) - Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture);
+			else
+				temp.Value = unchecked(Convert.ToInt64(Value) - Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
 		}
 
-		public virtual IOperand Plus(IOperand rhs)
-		{ return (Arithmetic(rhs, "+", (a, b) => unchecked(a + b), (a, b) => a + b)); }
-
-		public virtual IOperand Minus(IOperand rhs)
-		{ return (Arithmetic(rhs, "-", (a, b) => unchecked(a - b), (a, b) => a - b)); }
-
+		/// <summary>
+		/// Perform multiplication *
+		/// </summary>
 		public virtual IOperand Multiply(IOperand rhs)
-		{ return (Arithmetic(rhs, "*", (a, b) => unchecked(a * b), (a, b) => a * b)); }
+		{
+			Operand temp = null;
 
+			if (rhs as IArithmeticOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.* : rhs"));
+
+			temp = OperandHelper.CreateResultOperand(this, (Operand)rhs);
+			if (temp is DecimalOperand)
+				temp.Value = Convert.ToDouble(Value, CultureInfo.InvariantCulture) * Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture);
+			else
+				temp.Value = unchecked(Convert.ToInt64(Value) * Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform division /
+		/// </summary>
 		public virtual IOperand Divide(IOperand rhs)
-		{ return (Arithmetic(rhs, "/", (a, b) => a / b, (a, b) => a / b)); }
+		{
+			Operand temp = null;
 
+			if (rhs as IArithmeticOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand./ : rhs"));
+
+			temp = OperandHelper.CreateResultOperand(this, (Operand)rhs);
+			// Int64 division truncates toward zero and throws DivideByZeroException on 0.
+			if (temp is DecimalOperand)
+				temp.Value = Convert.ToDouble(Value, CultureInfo.InvariantCulture) / Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture);
+			else
+				temp.Value = Convert.ToInt64(Value) / Convert.ToInt64(((Operand)rhs).Value);
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform modulo %
+		/// </summary>
 		public virtual IOperand Modulo(IOperand rhs)
-		{ return (IntegerOnly(rhs, "%", (a, b) => a % b)); }
+		{
+			LongOperand temp = null;
 
+			if (rhs as IArithmeticOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.% : rhs"));
+
+			temp = new LongOperand("Result");
+			// Modulo, the shifts and the bitwise operations work on the Int64 form of both sides,
+			// a double included.
+			temp.Value = (Convert.ToInt64(Value) % Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform left shift <<
+		/// </summary>
 		public virtual IOperand ShiftLeft(IOperand rhs)
-		{ return (IntegerOnly(rhs, "<<", (a, b) => a << (int)b)); }
+		{
+			LongOperand temp = null;
 
+			if (rhs as IArithmeticOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.<< : rhs"));
+
+			temp = new LongOperand("Result");
+			temp.Value = (Convert.ToInt64(Value) << (int)Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform right shift >>
+		/// </summary>
 		public virtual IOperand ShiftRight(IOperand rhs)
-		{ return (IntegerOnly(rhs, ">>", (a, b) => a >> (int)b)); }
+		{
+			LongOperand temp = null;
 
+			if (rhs as IArithmeticOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.>> : rhs"));
+
+			temp = new LongOperand("Result");
+			temp.Value = (Convert.ToInt64(Value) >> (int)Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform AND &
+		/// </summary>
 		public virtual IOperand AND(IOperand rhs)
-		{ return (IntegerOnly(rhs, "&", (a, b) => a & b)); }
+		{
+			LongOperand temp = null;
 
+			if (rhs as IArithmeticOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.& : rhs"));
+
+			temp = new LongOperand("Result");
+			temp.Value = (Convert.ToInt64(Value) & Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform OR |
+		/// </summary>
 		public virtual IOperand OR(IOperand rhs)
-		{ return (IntegerOnly(rhs, "|", (a, b) => a | b)); }
+		{
+			LongOperand temp = null;
 
+			if (rhs as IArithmeticOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.| : rhs"));
+
+			temp = new LongOperand("Result");
+			temp.Value = (Convert.ToInt64(Value) | Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform XOR ^
+		/// </summary>
 		public virtual IOperand XOR(IOperand rhs)
-		{ return (IntegerOnly(rhs, "^", (a, b) => a ^ b)); }
+		{
+			LongOperand temp = null;
+
+			if (rhs as IArithmeticOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.^ : rhs"));
+
+			temp = new LongOperand("Result");
+			temp.Value = (Convert.ToInt64(Value) ^ Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
 
 		//////////////////////////////////////////////////////
 		// COMPARISON OPERATIONS
 		//////////////////////////////////////////////////////
 
 		/// <summary>
-		/// Result of a comparison: a BoolOperand, compared in double when either side is one
+		/// Perform equality comparison ==
 		/// </summary>
-		private IOperand Compare(IOperand rhs, string szOperator, Func<int, bool> test)
+		public virtual IOperand EqualTo(IOperand rhs)
 		{
-			if (rhs as IComparisonOperations == null)
-				throw (new RPN_Exception("Argument invalid in " + GetType().Name + "." + szOperator + " : rhs"));
+			BoolOperand temp = null;
 
-			int nOrder;
+			if (rhs as IComparisonOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.== : rhs"));
+
+			temp = new BoolOperand("Result");
+			// With a DecimalOperand on either side both are compared as doubles.
 			if (this is DecimalOperand || rhs is DecimalOperand)
-				nOrder = Convert.ToDouble(Value, CultureInfo.InvariantCulture).CompareTo(Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture));
+				temp.Value = (Convert.ToDouble(Value, CultureInfo.InvariantCulture) == Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture));
 			else
-				nOrder = Convert.ToInt64(Value).CompareTo(Convert.ToInt64(((Operand)rhs).Value));
-			return (new BoolOperand("Result", test(nOrder)));
+				temp.Value = (Convert.ToInt64(Value) == Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
 		}
 
-		public virtual IOperand EqualTo(IOperand rhs)
-		{ return (Compare(rhs, "==", n => n == 0)); }
-
+		/// <summary>
+		/// Perform inequality comparison !=
+		/// </summary>
 		public virtual IOperand NotEqualTo(IOperand rhs)
-		{ return (Compare(rhs, "!=", n => n != 0)); }
+		{
+			BoolOperand temp = null;
 
+			if (rhs as IComparisonOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.!= : rhs"));
+
+			temp = new BoolOperand("Result");
+			if (this is DecimalOperand || rhs is DecimalOperand)
+				temp.Value = (Convert.ToDouble(Value, CultureInfo.InvariantCulture) != Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture));
+			else
+				temp.Value = (Convert.ToInt64(Value) != Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform less-than comparison <
+		/// </summary>
 		public virtual IOperand LessThan(IOperand rhs)
-		{ return (Compare(rhs, "<", n => n < 0)); }
+		{
+			BoolOperand temp = null;
 
+			if (rhs as IComparisonOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.< : rhs"));
+
+			temp = new BoolOperand("Result");
+			if (this is DecimalOperand || rhs is DecimalOperand)
+				temp.Value = (Convert.ToDouble(Value, CultureInfo.InvariantCulture) < Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture));
+			else
+				temp.Value = (Convert.ToInt64(Value) < Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform less-than or equal-to comparison <=
+		/// </summary>
 		public virtual IOperand LessThanOrEqualTo(IOperand rhs)
-		{ return (Compare(rhs, "<=", n => n <= 0)); }
+		{
+			BoolOperand temp = null;
 
+			if (rhs as IComparisonOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.<= : rhs"));
+
+			temp = new BoolOperand("Result");
+			if (this is DecimalOperand || rhs is DecimalOperand)
+				temp.Value = (Convert.ToDouble(Value, CultureInfo.InvariantCulture) <= Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture));
+			else
+				temp.Value = (Convert.ToInt64(Value) <= Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform greater-than comparison >
+		/// </summary>
 		public virtual IOperand GreaterThan(IOperand rhs)
-		{ return (Compare(rhs, ">", n => n > 0)); }
+		{
+			BoolOperand temp = null;
 
+			if (rhs as IComparisonOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.> : rhs"));
+
+			temp = new BoolOperand("Result");
+			if (this is DecimalOperand || rhs is DecimalOperand)
+				temp.Value = (Convert.ToDouble(Value, CultureInfo.InvariantCulture) > Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture));
+			else
+				temp.Value = (Convert.ToInt64(Value) > Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
+
+		/// <summary>
+		/// Perform greater-than or equal-to comparison >=
+		/// </summary>
 		public virtual IOperand GreaterThanOrEqualTo(IOperand rhs)
-		{ return (Compare(rhs, ">=", n => n >= 0)); }
+		{
+			BoolOperand temp = null;
+
+			if (rhs as IComparisonOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.>= : rhs"));
+
+			temp = new BoolOperand("Result");
+			if (this is DecimalOperand || rhs is DecimalOperand)
+				temp.Value = (Convert.ToDouble(Value, CultureInfo.InvariantCulture) >= Convert.ToDouble(((Operand)rhs).Value, CultureInfo.InvariantCulture));
+			else
+				temp.Value = (Convert.ToInt64(Value) >= Convert.ToInt64(((Operand)rhs).Value));
+
+			return (temp);
+		}
 
 		//////////////////////////////////////////////////////
 		// LOGICAL OPERATIONS
 		//////////////////////////////////////////////////////
 
+		/// <summary>
+		/// Perform logical and &&
+		/// </summary>
 		public virtual IOperand LAND(IOperand rhs)
 		{
+			BoolOperand temp = null;
+
 			if (rhs as ILogicalOperations == null)
-				throw (new RPN_Exception("Argument invalid in " + GetType().Name + ".&& : rhs"));
-			return (new BoolOperand("Result", Convert.ToBoolean(Value) && Convert.ToBoolean(((Operand)rhs).Value)));
+				throw (new RPN_Exception("Argument invalid in LongOperand.&& : rhs"));
+
+			temp = new BoolOperand("Result");
+			temp.Value = (Convert.ToBoolean(Value) && Convert.ToBoolean(((Operand)rhs).Value));
+
+			return (temp);
 		}
 
+		/// <summary>
+		/// Perform logical or ||
+		/// </summary>
 		public virtual IOperand LOR(IOperand rhs)
 		{
+			BoolOperand temp = null;
+
 			if (rhs as ILogicalOperations == null)
-				throw (new RPN_Exception("Argument invalid in " + GetType().Name + ".|| : rhs"));
-			return (new BoolOperand("Result", Convert.ToBoolean(Value) || Convert.ToBoolean(((Operand)rhs).Value)));
+				throw (new RPN_Exception("Argument invalid in LongOperand.|| : rhs"));
+
+			temp = new BoolOperand("Result");
+			temp.Value = (Convert.ToBoolean(Value) || Convert.ToBoolean(((Operand)rhs).Value));
+
+			return (temp);
 		}
 
 		//////////////////////////////////////////////////////
 		// CONDITIONAL EVAL OPERATIONS
 		//////////////////////////////////////////////////////
 
+		/// <summary>
+		/// Perform ?: on constant lhs
+		/// </summary>
 		public virtual IOperand EvalCondition(IOperand mhs, IOperand rhs)
 		{
-			if (rhs as IConditionalOperations == null)
-				throw (new RPN_Exception("Argument invalid in " + GetType().Name + ".?: : rhs"));
+			Operand temp = null;
 
-			Operand temp = OperandHelper.CreateResultOperand((Operand)mhs, (Operand)rhs);
-			temp.Value = Convert.ToBoolean(Value) ? ((Operand)mhs).Value : ((Operand)rhs).Value;
+			if (rhs as IConditionalOperations == null)
+				throw (new RPN_Exception("Argument invalid in LongOperand.?: : rhs"));
+
+			temp = OperandHelper.CreateResultOperand((Operand)mhs, (Operand)rhs);
+			// LHS is constant
+			if (Convert.ToBoolean(Value))
+				temp.Value = ((Operand)mhs).Value;
+			else
+				temp.Value = ((Operand)rhs).Value;
+
 			return (temp);
 		}
 	}

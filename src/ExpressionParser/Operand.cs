@@ -31,7 +31,6 @@ namespace ExpressionParser
 		public string Name
 		{
 			get { return m_szVarName; }
-			set { m_szVarName = value; }
 		}
 
 		public object Value

@@ -87,7 +87,6 @@ namespace ServiceTool.Tests
         [InlineData("1 : 2")]
         [InlineData("1 ? 2")]
         [InlineData("++5")]
-        [InlineData("1.5 << 1")]
         [InlineData("")]
         public void MalformedExpressionsThrow(string expression)
         {
