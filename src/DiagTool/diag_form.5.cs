@@ -1006,6 +1006,7 @@ namespace DiagTool
 				204
 			};
 			byte[] sendArray = arrayBytes7;
+			calcCRC(sendArray, 15);
 			sendHexUpdaterCmd(sendArray, 16);
 			Module1.hi = false;
 		}

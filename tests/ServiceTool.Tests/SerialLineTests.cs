@@ -165,6 +165,9 @@ namespace ServiceTool.Tests
                                  BitConverter.ToString(payload).Replace('-', ' ') + ", checksum ok, end marker ok", DevicePrinted());
                 }
                 Assert.Equal("Start Update...100%", Get<ListBox>(form, "listBox1").Items.Cast<object>().Last());
+                Call(form, "buttonEndUpdate_Click", form, EventArgs.Empty);
+                Assert.Equal("BMS frame: command 0x22, source 0x01, 10 payload bytes 55 50 44 41 54 45 52 45 4E 44, checksum ok, end marker ok",
+                             DevicePrinted());
             });
         }
     }
