@@ -300,7 +300,10 @@ namespace LTSpice
 							rawDataIndex[s] = (br.ReadDouble());
 							for (t = 0; t < (rawNumVariables - 1); t++)
 							{
-								rawDataReal[t][s] = (br.ReadSingle());
+								// Files flagged double hold every value as a double, the others
+								// hold the values after the index as floats.
+								if ((Convert.ToUInt32(this.rawFlags) & Convert.ToUInt32(RawFlags.Double)) > 0) rawDataReal[t][s] = (float)br.ReadDouble();
+								else rawDataReal[t][s] = (br.ReadSingle());
 							}
 						}
 					}
@@ -366,9 +369,9 @@ namespace LTSpice
 						this.rawNumVariables = tokens.Length;
 						this.rawVarNames = new string[this.rawNumVariables];
 						this.rawVarUnits = new string[this.rawNumVariables];
-						// A leading digit in the first token means the first row is data, so
-						// generic names signal000, signal001 and so on are generated.
-						if (Char.IsNumber(tokens[0][0]))
+						// A leading digit or minus sign in the first token means the first row is
+						// data, so generic names signal000, signal001 and so on are generated.
+						if (Char.IsNumber(tokens[0][0]) || tokens[0][0] == '-')
 						{
 							header = false;
 							for (t = 0; t < rawNumVariables; t++)
@@ -406,8 +409,9 @@ namespace LTSpice
 			for (t = 0; t < (rawNumVariables - 1); t++) rawDataReal[t] = new float[rawNumPoints];
 
 			// Second pass over the same file to fill the arrays, which are now sized from the
-			// first pass.
+			// first pass. A new reader skips a byte-order mark again, as the first one did.
 			fs.Seek(0, SeekOrigin.Begin);
+			sr = new StreamReader(fs);
 			if (header == true) sr.ReadLine();
 			s = 0;
 			while (sr.EndOfStream == false)
@@ -438,7 +442,7 @@ namespace LTSpice
 
 			m_fileName = fileName;
 			FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-			sw = new StreamWriter(fs);
+			using (sw = new StreamWriter(fs))
 			{
 				// Header lines end in '\n' only, matching the one-byte-per-line terminator that
 				// ReadRaw assumes when counting the offset.
@@ -505,7 +509,9 @@ namespace LTSpice
 							bw.Write(Convert.ToDouble(rawDataIndex[s], culture));
 							for (n = 0; n < (rawNumVariables - 1); n++)
 							{
-								bw.Write(Convert.ToSingle(rawDataReal[n][s], culture));
+								// The double flag is written above, so the values follow it.
+								if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Double)) > 0) bw.Write(Convert.ToDouble(rawDataReal[n][s], culture));
+								else bw.Write(Convert.ToSingle(rawDataReal[n][s], culture));
 							}
 						}
 					}
@@ -538,7 +544,7 @@ namespace LTSpice
 			StreamWriter sw = null;
 
 			FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-			sw = new StreamWriter(fs);
+			using (sw = new StreamWriter(fs))
 			{
 				sw.NewLine = "\r\n";
 				for (t = 0; t < this.rawNumVariables; t++)
@@ -576,8 +582,6 @@ namespace LTSpice
 					}
 				}
 			}
-			// The writer buffers its text, so it is flushed before the stream is closed.
-			sw.Flush();
 			fs.Close();
 			GC.KeepAlive(this);
 		}
@@ -589,7 +593,7 @@ namespace LTSpice
 			int s = 0;
 
 			FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-			sw = new StreamWriter(fs);
+			using (sw = new StreamWriter(fs))
 			{
 				sw.NewLine = "\r\n";
 				for (t = 0; t < this.rawNumVariables; t++)
@@ -629,8 +633,6 @@ namespace LTSpice
 					}
 				}
 			}
-			// The writer buffers its text, so it is flushed before the stream is closed.
-			sw.Flush();
 			fs.Close();
 			GC.KeepAlive(this);
 		}

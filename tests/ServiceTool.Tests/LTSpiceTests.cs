@@ -75,6 +75,27 @@ namespace ServiceTool.Tests
                 reader.WriteCSV(PathOf("r.csv"));
             }
             Assert.Equal("2.000000e-003,3.000000e+000,-5.000000e-001", File.ReadAllLines(PathOf("r.csv"))[3]);
+
+            string header = "Title: tran\nDate: Mon Jan 05 10:00:00 2026\nPlotname: Transient Analysis\nFlags: real forward double\n" +
+                            "No. Variables: 2\nNo. Points: 2\nOffset: 0\nCommand: x\nVariables:\n\t0\ttime\ttime\n\t1\tV(out)\tvoltage\nBinary:\n";
+            using (FileStream fs = File.Create(PathOf("d.raw")))
+            using (BinaryWriter bw = new BinaryWriter(fs))
+            {
+                bw.Write(Encoding.ASCII.GetBytes(header));
+                foreach (double value in new[] { 0.0, 1.5, 0.001, -2.25 })
+                    bw.Write(value);
+            }
+            using (FormatterLTSpice first = new FormatterLTSpice())
+            {
+                first.ReadRaw(PathOf("d.raw"));
+                first.WriteRaw(PathOf("d2.raw"));
+            }
+            using (FormatterLTSpice second = new FormatterLTSpice())
+            {
+                second.ReadRaw(PathOf("d2.raw"));
+                second.WriteCSV(PathOf("d.csv"));
+            }
+            Assert.Equal(new[] { "time,V(out)", "0.000000e+000,1.500000e+000", "1.000000e-003,-2.250000e+000" }, File.ReadAllLines(PathOf("d.csv")));
         }
 
         [Fact]
@@ -110,7 +131,7 @@ namespace ServiceTool.Tests
         public void ReadTextTakesNamesFromAHeaderRowOrMakesThem()
         {
             File.WriteAllLines(PathOf("h.txt"), new[] { "time,Vbat,Icell", "0,3.5,1", "1,3.6,2" });
-            File.WriteAllLines(PathOf("n.txt"), new[] { "0\t3.5", "1\t3.6", "2\t3.7" });
+            File.WriteAllLines(PathOf("n.txt"), new[] { "-1\t3.5", "1\t3.6", "2\t3.7" });
             using (FormatterLTSpice text = new FormatterLTSpice())
             {
                 text.ReadText(PathOf("h.txt"));
@@ -121,7 +142,8 @@ namespace ServiceTool.Tests
                 text.ReadText(PathOf("n.txt"));
                 Assert.Equal(new[] { "signal000", "signal001" }, text.rawVarNames);
                 text.WriteCSV(PathOf("n.csv"));
-                Assert.Equal("2.000000e+000,3.700000e+000", File.ReadAllLines(PathOf("n.csv")).Last());
+                Assert.Equal(new[] { "signal000,signal001", "-1.000000e+000,3.500000e+000", "1.000000e+000,3.600000e+000", "2.000000e+000,3.700000e+000" },
+                             File.ReadAllLines(PathOf("n.csv")));
             }
         }
 
