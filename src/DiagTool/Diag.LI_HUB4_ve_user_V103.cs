@@ -252,6 +252,7 @@ namespace DiagTool {
 
                 paintgraph.DrawLine(blackline, 0, currentYPosition, this.MetricsMatrix.Width, currentYPosition);
             }
+            blackline.Dispose();
 
             if (Globals.MatrixDataContainsActualData == dataToDisplay) {  //from the file selected
                 counterY = 25; //amount of rows
@@ -329,6 +330,8 @@ namespace DiagTool {
                                blackBrush, rect, textFormat);
                     }
                 }
+                blackBrush.Dispose();
+                textFormat.Dispose();
             }
             
             GC.KeepAlive(this);         
@@ -924,10 +927,10 @@ namespace DiagTool {
 
                 file1 = File.OpenText(idFilePath);
                 line = file1.ReadLine();
-                // Only the first line is read, and it must be an integer. Otherwise
-                // Convert.ToInt32 throws and the reader is left open.
-                Module1.RecordingUniqueIDBattDataMonitor = Convert.ToInt32(line);
                 file1.Close();
+                // Only the first line is read, and it must be an integer. Otherwise
+                // Convert.ToInt32 throws.
+                Module1.RecordingUniqueIDBattDataMonitor = Convert.ToInt32(line);
             }
 
             GC.KeepAlive(this);

@@ -46,8 +46,8 @@ namespace DiagTool
                 // Only the first line is read. An empty file makes ReadLine return null, which
                 // Convert.ToInt32 turns into 0. Non-numeric text throws FormatException.
                 temp = myFile.ReadLine();
-                Module1.RecordingUniqueID = Convert.ToInt32(temp);
                 myFile.Close();
+                Module1.RecordingUniqueID = Convert.ToInt32(temp);
             }
 
         }
@@ -1407,14 +1407,14 @@ namespace DiagTool
         private void showGroupbox_8S1P_batt2(bool show)
 
         {
-            Cell1GroupBox.Text = "Cell 1";
-            Cell2GroupBox.Text = "Cell 2";
-            Cell3GroupBox.Text = "Cell 3";
-            Cell4GroupBox.Text = "Cell 4";
-            Cell5GroupBox.Text = "Cell 5";
-            Cell6GroupBox.Text = "Cell 6";
-            Cell7GroupBox.Text = "Cell 7";
-            Cell8GroupBox.Text = "Cell 8";
+            Cell9GroupBox.Text = "Cell 1";
+            Cell10GroupBox.Text = "Cell 2";
+            Cell11GroupBox.Text = "Cell 3";
+            Cell12GroupBox.Text = "Cell 4";
+            Cell13GroupBox.Text = "Cell 5";
+            Cell14GroupBox.Text = "Cell 6";
+            Cell15GroupBox.Text = "Cell 7";
+            Cell16GroupBox.Text = "Cell 8";
         }
 
         /// <summary>

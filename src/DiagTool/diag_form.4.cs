@@ -410,25 +410,25 @@ namespace DiagTool
             }
             if (values[0].ToUpper() == "V1")
             {
-                // Convert.ToInt64 throws on text that is not numeric, so a bad V1/V2/IL/IH/T value
-                // throws out of readerText.
-                long num1 = Convert.ToInt64(values[1]);
+                // A V1/V2/IL/IH/T value that is not numeric, such as dashes for a missing
+                // sensor, is skipped.
+                long.TryParse(values[1], out long num1);
             }
             if (values[0].ToUpper() == "V2")
             {
-                long num2 = Convert.ToInt64(values[1]);
+                long.TryParse(values[1], out long num2);
             }
             if (values[0].ToUpper() == "IL")
             {
-                long num3 = Convert.ToInt64(values[1]);
+                long.TryParse(values[1], out long num3);
             }
             if (values[0].ToUpper() == "IH")
             {
-                long num4 = Convert.ToInt64(values[1]);
+                long.TryParse(values[1], out long num4);
             }
             if (values[0].ToUpper() == "T")
             {
-                long num7 = Convert.ToInt64(values[1]);
+                long.TryParse(values[1], out long num7);
             }
             GC.KeepAlive(this);
             return true;
@@ -440,12 +440,12 @@ namespace DiagTool
             if (item.Contains(":"))
             {
                 item = item.Remove(0, item.IndexOf(":"));
-                if (item.Length > 3)
+                if (item.Length > 5)
                 {
                     // Payload byte count minus one. The line is ':' + command digit + payload
                     // pairs + two checksum digits, so a 10-char frame gives (10-4)/2-1 = 2,
-                    // meaning 3 payload bytes at indexes 0..2. A line of length 4 or 5 yields 255
-                    // after the byte cast and the digit reads run past the end of the string.
+                    // meaning 3 payload bytes at indexes 0..2. A frame needs at least one payload
+                    // byte, so shorter lines are not taken as frames.
                     byte num1 = (byte) ((item.Length - 4) / 2 - 1);
                     byte[] numArray = new byte[num1 + 1];
                     byte num2 = 85;

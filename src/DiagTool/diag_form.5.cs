@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
@@ -639,7 +640,8 @@ namespace DiagTool
 				bool allOk = true;
 				float voltsFloat = 0f;
 				// Only digits, '.' and ',' pass this check. The text is parsed afterwards as a
-				// whole, so this loop only decides whether to send or to mark the box red.
+				// whole, with either mark as the decimal point; text that does not parse, such as
+				// one with two marks, also marks the box red.
 				for (int i = 0; i < txtVoltageMeas.Text.Length; i++)
 				{
 					bool flag3;
@@ -668,10 +670,11 @@ namespace DiagTool
 						}
 					}
 				}
-				if (allOk)
+				double volts = 0.0;
+				if (allOk && double.TryParse(txtVoltageMeas.Text.Replace(',', '.'), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out volts))
 				{
 					txtVoltageMeas.ForeColor = Color.Black;
-					voltsFloat = (float)(Convert.ToDouble(txtVoltageMeas.Text) * 1000.0);
+					voltsFloat = (float)(volts * 1000.0);
 					// The value is converted to millivolts and sent low byte at index 6, high byte
 					// at index 7; for example, 3.7 becomes 3700 (0x0E74), so byte 7 is 0x0E and
 					// byte 6 is 0x74.

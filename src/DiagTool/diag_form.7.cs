@@ -548,7 +548,7 @@ namespace DiagTool
             buffer = array2;
             checked
             {
-                calcCRC(buffer, 2);
+                calcCRC(buffer, 21);
                 // The whole 20000-byte buffer is passed, not just the header.
                 sendHexBmsCmd(buffer, 20000);
             }

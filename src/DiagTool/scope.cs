@@ -91,6 +91,7 @@ namespace DiagTool
                 if (str.StartsWith("I"))
                 {
                     logCheckbox.Checked = true;
+                    logCheckbox.Text = "R";
                 }
                 else
                 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -116,6 +117,8 @@ namespace ServiceTool.Tests
                 Call(form, "SendHex", (char)4, null);
                 Assert.Equal("HEX line :451: command 4, data -, checksum ok", DevicePrinted());
 
+                DeviceSends(":1AB");
+                DeviceSends("V1\t---");
                 DeviceSends(":102A6AD");
                 Assert.Equal(0xFFFF, DeviceIdAfterPolling(form, 0xA602));
                 DeviceSends(":102A6AC");
@@ -137,11 +140,19 @@ namespace ServiceTool.Tests
                 DataGridView list = Get<DataGridView>(form, "calibrationGridView");
                 list.CurrentCell = list.Rows[2].Cells[0];
                 Assert.Equal(2, Module1.hr);
-                Get<TextBox>(form, "txtVoltageMeas").Text = "3.7";
+                TextBox measured = Get<TextBox>(form, "txtVoltageMeas");
+                measured.Text = "3,7";
                 Call(form, "cmdCalV_Click", form, EventArgs.Empty);
                 string frame = DevicePrinted();
                 Assert.StartsWith("BMS frame: command 0x11, source 0x01, 20 payload bytes 03 00 74 0E 01 ", frame);
                 Assert.EndsWith("checksum ok, end marker ok", frame);
+                measured.Text = "3.7.1";
+                Call(form, "cmdCalV_Click", form, EventArgs.Empty);
+                Assert.Equal(Color.Red, measured.ForeColor);
+
+                Call(form, "cmdGarbageOn_Click", form, EventArgs.Empty);
+                Assert.Equal("BMS frame: command 0x20, source 0x01, 16 payload bytes 42 4F 4F 54 48 51 32 30 32 33 54 45 53 54 52 00, " +
+                             "checksum ok, end marker ok", DevicePrinted());
 
                 string image = Path.Combine(Path.GetTempPath(), "lingst-image-" + Guid.NewGuid() + ".bin");
                 File.WriteAllBytes(image, Enumerable.Range(0, 40).Select(i => (byte)i).ToArray());
