@@ -26,6 +26,20 @@ namespace ServiceTool.Tests
 
         private string PathOf(string name) => Path.Combine(folder, name);
 
+        /// <summary>
+        /// Writes a binary raw file as a simulator would: the text header, then the values as doubles.
+        /// </summary>
+        private void WriteBinaryRaw(string name, string header, double[] values)
+        {
+            using (FileStream fs = File.Create(PathOf(name)))
+            using (BinaryWriter bw = new BinaryWriter(fs))
+            {
+                bw.Write(Encoding.ASCII.GetBytes(header));
+                foreach (double value in values)
+                    bw.Write(value);
+            }
+        }
+
         [Fact]
         public void ScopeExportsItsSamplesAsRawTextAndCsv()
         {
@@ -78,13 +92,7 @@ namespace ServiceTool.Tests
 
             string header = "Title: tran\nDate: Mon Jan 05 10:00:00 2026\nPlotname: Transient Analysis\nFlags: real forward double\n" +
                             "No. Variables: 2\nNo. Points: 2\nOffset: 0\nCommand: x\nVariables:\n\t0\ttime\ttime\n\t1\tV(out)\tvoltage\nBinary:\n";
-            using (FileStream fs = File.Create(PathOf("d.raw")))
-            using (BinaryWriter bw = new BinaryWriter(fs))
-            {
-                bw.Write(Encoding.ASCII.GetBytes(header));
-                foreach (double value in new[] { 0.0, 1.5, 0.001, -2.25 })
-                    bw.Write(value);
-            }
+            WriteBinaryRaw("d.raw", header, new[] { 0.0, 1.5, 0.001, -2.25 });
             using (FormatterLTSpice first = new FormatterLTSpice())
             {
                 first.ReadRaw(PathOf("d.raw"));
@@ -103,13 +111,7 @@ namespace ServiceTool.Tests
         {
             string header = "Title: ac\nDate: Mon Jan 05 10:00:00 2026\nPlotname: AC Analysis\nFlags: complex forward log\n" +
                             "No. Variables: 2\nNo. Points: 2\nOffset: 0\nCommand: x\nVariables:\n\t0\tfrequency\tfrequency\n\t1\tV(out)\tvoltage\nBinary:\n";
-            using (FileStream fs = File.Create(PathOf("c.raw")))
-            using (BinaryWriter bw = new BinaryWriter(fs))
-            {
-                bw.Write(Encoding.ASCII.GetBytes(header));
-                foreach (double value in new[] { 10.0, 0, 1.0, -2.0, 100.0, 0, 0.5, 0.25 })
-                    bw.Write(value);
-            }
+            WriteBinaryRaw("c.raw", header, new[] { 10.0, 0, 1.0, -2.0, 100.0, 0, 0.5, 0.25 });
 
             using (FormatterLTSpice first = new FormatterLTSpice())
             {
